@@ -62,14 +62,14 @@ namespace Febucci.UI.Effects
             //lerping between middle pos and animated pos
             TextUtilities.LerpUnclamped(character.current.positions,
                 TextUtilities.GetMiddlePos(character.current.positions),
-                ((Mathf.Cos(animator.time.timeSinceStart * frequency + character.index * waveSize) + 1) / 2) * amplitude);
+                ((Mathf.Cos(timePassed * frequency + character.index * waveSize) + 1) / 2) * amplitude);
 
             //Rainbow effect
             for (byte i = 0; i < 4; i++)
             {
                 // PingPong keeps the hue within 0 to 1 and reverses it, and all four vertices
                 // share one colour.
-                temp = (Color32)Color.HSVToRGB(Mathf.PingPong(animator.time.timeSinceStart * frequency + character.index * waveSize, 1f), 0.6f, 1f, true);
+                temp = (Color32)Color.HSVToRGB(Mathf.PingPong(timePassed * frequency + character.index * waveSize, 1f), 0.6f, 1f, true);
                 // Keeps the existing alpha so fades from other effects survive the recolouring.
                 temp.a = character.current.colors[i].a;
                 character.current.colors[i] = temp;

@@ -25,6 +25,7 @@ public class MagicWordBehaviorTests
         var mesh = Apply(0, 0, 0);
         Assert.Equal(new(-0.25f, -0.25f, 0), mesh.positions[0]);
         Assert.All(mesh.colors, c => Assert.Equal(new(255, 102, 102, 40), c));
+        Assert.Equivalent(mesh, Apply(0.1f, 0, 0));
     }
 
     [Fact]
